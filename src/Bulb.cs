@@ -85,6 +85,7 @@ public class Bulb : Station
     public override void Transferred()
     {
         if (!state) {
+            leftLock = rightLock = topLock = bottomLock = false;
             switch (denki.direction) {
                 case "left":
                     leftLock = true;

@@ -15,6 +15,16 @@ public class BoardTests
         return tile;
     }
 
+    private static Denki Spark(Tetra place)
+    {
+        Denki denki = new GameObject("denki").AddComponent<Denki>();
+        denki.energy = 10;
+        denki.speed = 4;
+        denki.energyBar = new GameObject("bar").AddComponent<RectTransform>();
+        denki.currentPlace = place;
+        return denki;
+    }
+
     [Fact]
     public void RightHeldOneFrameCarriesTheSparkOverBothWiresToTheStation()
     {
@@ -24,11 +34,7 @@ public class BoardTests
             row[i - 1].right = row[i];
             row[i].left = row[i - 1];
         }
-        Denki denki = new GameObject("denki").AddComponent<Denki>();
-        denki.energy = 10;
-        denki.speed = 4;
-        denki.energyBar = new GameObject("bar").AddComponent<RectTransform>();
-        denki.currentPlace = row[0];
+        Denki denki = Spark(row[0]);
 
         Input.SetAxis("Horizontal", 1);
         Engine.RunFrame(1 / 60f);
@@ -40,5 +46,35 @@ public class BoardTests
         Assert.Same(row[3], denki.currentPlace);
         Assert.Equal(3f, denki.transform.position.x);
         Assert.Equal(8, denki.energy);
+    }
+
+    [Fact]
+    public void UnlitBulbLetsTheSparkBackOutOfEachSideItEnters()
+    {
+        // A square, a and the bulb above c and d, so the spark reaches the unlit bulb first heading right,
+        // then heading up.
+        Engine.Clear();
+        Tetra a = Tile<Station>(0, 0), bulb = Tile<Bulb>(1, 0), c = Tile<Station>(2, 0), d = Tile<Station>(3, 0);
+        a.right = bulb;
+        bulb.left = a;
+        a.bottom = c;
+        c.top = a;
+        c.right = d;
+        d.left = c;
+        d.top = bulb;
+        bulb.bottom = d;
+        Denki denki = Spark(a);
+
+        foreach ((string axis, int value) in new[] { ("Horizontal", 1), ("Horizontal", -1), ("Vertical", -1),
+            ("Horizontal", 1), ("Vertical", 1), ("Vertical", -1) }) {
+            Input.SetAxis(axis, value);
+            for (int i = 0; i < 20; i++) {
+                Engine.RunFrame(1 / 60f);
+            }
+            Input.SetAxis(axis, 0);
+        }
+
+        // Entered from below the second time, the bulb still lets the spark back down.
+        Assert.Same(d, denki.currentPlace);
     }
 }
