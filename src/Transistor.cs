@@ -15,7 +15,7 @@ public class Transistor : Bulb
 
         // Pressing Fire1 here opens the transistor for good, lighting it and clearing every lock.
         if (Input.GetButtonDown("Fire1")) {
-            state = true;
+            SetStateSimple(true);
             leftLock = rightLock = topLock = bottomLock = false;
             coil.SetActive(false);
         }
